@@ -39,9 +39,9 @@ public class SwipeManager : MonoBehaviour
 		}
 	}
 
-	void ProcessSwipe(Vector2 _press_2)
+	void ProcessSwipe(Vector2 press_2)
 	{ //find direction coeff, length, etc, determine swipe type
-		_cur_swipe = new Vector3(_press_2.x - _press_1.x,_press_2.y -  _press_1.y); //raw swipe vector
+		_cur_swipe = new Vector3(press_2.x - _press_1.x,press_2.y -  _press_1.y); //raw swipe vector
 		// Touch positions are in pixels, so anything under 60 px counts as no swipe.
 		if (_cur_swipe.magnitude < MIN_SWIPE_LEN) { //too short swipes ignored
 			swipe_direction = Swipe.None;
